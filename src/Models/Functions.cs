@@ -19,8 +19,8 @@ namespace prinoVio.Models
 
     internal static class Functions
     {
-        private static readonly string Cloud = "https://backend.plugin-vendor.example/storage/v1/object/public/obreVio/";
-        private static readonly string IP = "203.0.113.10";
+        private static readonly string Cloud = Environment.GetEnvironmentVariable("INSTALLER_CLOUD") ?? "https://backend.plugin-vendor.example/storage/v1/object/public/obreVio/";
+        private static readonly string IP = Environment.GetEnvironmentVariable("INSTALLER_SERVER_IP") ?? "203.0.113.10";
 
         private static bool CheckConnection()
         {
