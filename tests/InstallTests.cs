@@ -50,7 +50,7 @@ namespace prinoVio.Tests
             var done = new ManualResetEventSlim();
             vm.PropertyChanged += (s, e) =>
             {
-                if (vm.Progress == 100 || !string.IsNullOrEmpty(vm.ErrorText))
+                if ((vm.Progress == 100 && !string.IsNullOrEmpty(vm.SuccessText)) || !string.IsNullOrEmpty(vm.ErrorText))
                 {
                     done.Set();
                 }
