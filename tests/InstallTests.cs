@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
 using System.Threading;
 using prinoVio.Models;
 using Xunit;
@@ -78,6 +80,27 @@ namespace prinoVio.Tests
             Assert.True(File.Exists(Path.Combine(plugin.InstallDirectory, "obreVio.addin")));
             Assert.True(File.Exists(Path.Combine(plugin.InstallDirectory, "obreVio", "readme.txt")));
             Assert.False(File.Exists(earlier));
+        }
+
+        [Fact]
+        public void InstallsWhenTheServerDoesNotAnswerPing()
+        {
+            // The server's address is read once per process: a second copy of this assembly, loaded apart,
+            // reads one that no ping reaches (as where ICMP is blocked), while the storage still answers.
+            Environment.SetEnvironmentVariable("INSTALLER_SERVER_IP", "fe80::1%99");
+            Assembly copy = new AssemblyLoadContext("no ping", true).LoadFromAssemblyPath(typeof(InstallTests).Assembly.Location);
+            dynamic vm = Activator.CreateInstance(copy.GetType(typeof(ViewModel).FullName));
+            try
+            {
+                copy.GetType(typeof(InstallTests).FullName).GetMethod(nameof(Install), BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { vm });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("INSTALLER_SERVER_IP", "127.0.0.1");
+            }
+
+            Assert.Equal(string.Empty, (string)vm.ErrorText);
+            Assert.Equal("Успешно установлено!", (string)vm.SuccessText);
         }
 
         [Fact]

@@ -26,12 +26,34 @@ namespace prinoVio.Models
         {
             try
             {
-                var p = new Ping();
-
-                if (p.Send(IP).Status != IPStatus.Success)
+                using (var p = new Ping())
                 {
-                    return false;
+                    if (p.Send(IP).Status != IPStatus.Success)
+                    {
+                        return CheckCloud();
 
+                    }
+                }
+
+                return true;
+            }
+            catch
+            {
+                return CheckCloud();
+            }
+        }
+
+        /// <summary>
+        /// Where ICMP is blocked, any answer of the cloud storage over HTTP shows that the server can be reached.
+        /// The wait is kept to Ping's own 5 seconds.
+        /// </summary>
+        private static bool CheckCloud()
+        {
+            try
+            {
+                using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) })
+                {
+                    client.Send(new HttpRequestMessage(HttpMethod.Head, Cloud));
                 }
 
                 return true;
