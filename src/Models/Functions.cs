@@ -106,8 +106,6 @@ namespace prinoVio.Models
                 {
                     if (plugin.Soft == Software.REVIT)
                     {
-                        Delete(plugin);
-
                         vm.Progress += 20;
 
                         using (HttpClient client = new HttpClient())
@@ -116,6 +114,8 @@ namespace prinoVio.Models
                             {
                                 using (ZipArchive archive = new ZipArchive(s, ZipArchiveMode.Read))
                                 {
+                                    Delete(plugin);
+
                                     if (!Directory.Exists(plugin.InstallDirectory))
                                     {
                                         Directory.CreateDirectory(plugin.InstallDirectory);
@@ -151,7 +151,7 @@ namespace prinoVio.Models
                                                 Directory.CreateDirectory(directory); 
                                             }
 
-                                            if (!string.IsNullOrEmpty(Path.GetExtension(entryPath)))
+                                            if (!string.IsNullOrEmpty(entry.Name))
                                             {
                                                 try
                                                 {
