@@ -91,7 +91,6 @@ namespace prinoVio
             public PartDocument(string text, int type)
             {
                 Text = text;
-                // Type is not range-checked; values other than 0, 1 and 2 are stored as given.
                 Type = type;
             }
         }
@@ -158,26 +157,15 @@ namespace prinoVio
             /// <param name="version">Версия ПО</param>
             public Plugin(Software soft, string version)
             {
-                // Soft and Version are stored as given; the switch below only derives the paths
-                // and does not validate either value.
                 Soft = soft;
-                // Enum concatenation uses the member name, so Software.REVIT with "2023" gives the
-                // display name "REVIT - 2023".
                 Name = soft + " - " + version;
                 Version = version;
 
-                // Only Software.REVIT gets install data. For any other product, InstallDirectory,
-                // ArchiveName and FileName stay null, though Name and Version are still filled.
                 switch (soft)
                 {
                     case Software.REVIT:
-                        // The four cases act as the list of supported versions. A version not
-                        // listed here, for example "2025", falls to default and leaves the paths
-                        // null. A new version needs a case here as well as an entry in Plugins.
                         switch (version)
                         {
-                            // Every case makes the same call. They are kept separate only so that
-                            // unlisted versions are excluded.
                             case "2021":
                                 SetupPluginDirectory(version);
                                 break;
@@ -190,8 +178,6 @@ namespace prinoVio
                             case "2024":
                                 SetupPluginDirectory(version);
                                 break;
-                            // Unsupported version: the Plugin is still constructed, so callers
-                            // must allow for a null InstallDirectory.
                             default:
                                 break;
                         }
@@ -201,20 +187,10 @@ namespace prinoVio
                         break;
                 }
                 
-                // This local function is declared after the switch that calls it, which C# allows.
-                // It writes the enclosing instance's properties, not locals.
                 void SetupPluginDirectory(string pluginVersion)
                 {
-                    // This is the per-user Roaming folder, not a machine-wide one. For "2023" the
-                    // result is roughly
-                    // C:\Users\<user>\AppData\Roaming\Autodesk\Revit\Addins\2023. The second
-                    // segment is joined with backslashes, so the path is Windows-specific.
                     InstallDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Autodesk\Revit\Addins\" + pluginVersion);
-                    // The archive name is the same for every supported version; only the target
-                    // folder differs.
                     ArchiveName = @"obreVio.zip";
-                    // The base file name is the same for every supported version, so the versions
-                    // share it and differ only by InstallDirectory.
                     FileName = @"obreVio";
                 }
             }
@@ -254,20 +230,12 @@ namespace prinoVio
             // Установка языка по умолчанию
             SelectedLanguage = Language.RU;
 
-            // Setting SelectedLanguage does not fill the interface texts by itself. This explicit
-            // call does, so the window opens with Russian text and a Russian agreement. Calling it
-            // before SelectedLanguage is set would pass the enum's default value instead.
             Rename(SelectedLanguage);
 
             // Заполнение доступных плагинов
             Plugins.Add(new Plugin(Software.REVIT, "2021"));
-            // The order of these four additions fixes their indexes. The default selection below
-            // depends on "2023" being third.
             Plugins.Add(new Plugin(Software.REVIT, "2022"));
             Plugins.Add(new Plugin(Software.REVIT, "2023"));
-            // Adding or removing versions here shifts the index used for the default selection. If
-            // fewer than three plugins are added, the indexer below throws
-            // ArgumentOutOfRangeException.
             Plugins.Add(new Plugin(Software.REVIT, "2024"));
 
             // Установка плагина по умолчанию
@@ -280,8 +248,6 @@ namespace prinoVio
         /// <param name="language">Язык установки</param>
         public void Rename(Language language)
         {
-            // Only RU and EN are handled. Any other value falls to default and changes nothing, so
-            // texts keep their previous values, or null if Rename has never run.
             switch (language)
             {
                 case Language.RU:
@@ -295,10 +261,6 @@ namespace prinoVio
                     
                     // Переименовывания лицензионного соглашения
                     LiscenceDocument.Clear();
-                    // The list is emptied just before this, so calling Rename again replaces the
-                    // agreement instead of appending a second copy. The order of the Add calls is
-                    // the display order: one title (type 0), then section headings (type 1) each
-                    // followed by their paragraphs (type 2).
                     LiscenceDocument.Add(new PartDocument("ЛИЦЕНЗИОННОЕ СОГЛАШЕНИЕ ООО «Образец»", 0));
                     LiscenceDocument.Add(new PartDocument("ВАЖНО - ПРОЧИТАЙТЕ ВНИМАТЕЛЬНО! Настоящее лицензионное соглашение (далее \"соглашение\") является юридическим документом, заключаемым между вами (физическим или юридическим лицом) и ООО «Образец» (далее \"компания\") относительно указанного выше программного продукта компании «obreVio» (далее \"программа\" или \"программное обеспечение\"), включающего в себя программное обеспечение, записанное на соответствующих носителях, любые печатные материалы и любую \"встроенную\" или \"электронную\" документацию. К \"программному обеспечению\" относятся также любые обновления и дополнения к программному обеспечению, исходно предоставленному ООО «Образец».  Любые программные компоненты, предоставленные совместно с программным обеспечением, правила пользования которыми определяются отдельным лицензионным соглашением, предоставляются на условиях последнего. Устанавливая, копируя, загружая, осуществляя доступ или иным образом используя указанное программное обеспечение, вы тем самым принимаете на себя условия настоящего соглашения. Если вы не согласны с условиями настоящего лицензионного соглашения, не устанавливайте и не используйте данное программное обеспечение; однако вы можете вернуть его продавцу и получить обратно полную стоимость покупки.", 2));
                     LiscenceDocument.Add(new PartDocument("ЛИЦЕНЗИЯ НА ПРОГРАММУ", 1));
@@ -324,8 +286,6 @@ namespace prinoVio
                     LiscenceDocument.Add(new PartDocument("6. ОТКАЗ ОТ ОТВЕТСТВЕННОСТИ ЗА СОПУТСТВУЮЩИЕ УБЫТКИ", 1));
                     LiscenceDocument.Add(new PartDocument("Ни при каких обстоятельствах ООО «Образец» или ее поставщики не несут никакой ответственности за любой ущерб (включая все без исключения случаи потери прибыли, остановки производства, потери данных или сведений, представляющих коммерческую ценность, а также любые другие потери или повреждения, влекущие за собой материальный ущерб), связанный с использованием или невозможностью использования данной программы ООО «Образец», даже если ее представители были извещены заранее о возможности такого ущерба. Если действующее законодательство не допускает отказа или ограничения ответственности за косвенный или случайный ущерб, то последнее ограничение к вам не относится.", 2));
                     break;
-                // Mirrors the RU branch property for property. Any text property set in one branch
-                // but not the other would keep the previous language's value after switching.
                 case Language.EN:
                     // Переименовывания интерфейса
                     Name = "obreVio installer";
@@ -337,8 +297,6 @@ namespace prinoVio
                     
                     // Переименовывания лицензионного соглашения
                     LiscenceDocument.Clear();
-                    // Same order and types as the RU agreement, so both languages list the same
-                    // number of parts in the same sequence.
                     LiscenceDocument.Add(new PartDocument("LICENSE AGREEMENT LLC «Sample Vendor»", 0));
                     LiscenceDocument.Add(new PartDocument("IMPORTANT - READ CAREFULLY! This license agreement (hereinafter \"agreement\") is a legal document entered into between you (an individual or legal entity) and Sample Vendor LLC (hereinafter \"company\") regarding the above software product of obreVio (hereinafter \"program\" or \" software\"), which includes software recorded on appropriate media, any printed materials and any \"embedded\" or \"electronic\" documentation. “Software” also includes any updates or additions to the software originally provided by Sample Vendor LLC. Any software components provided in conjunction with the software, the terms of use of which are determined by a separate license agreement, are provided under the terms of the latter. By installing, copying, downloading, accessing or otherwise using the software, you agree to be bound by the terms of this agreement. If you do not agree to the terms of this license agreement, do not install or use this software; however, you can return it to the seller and receive the full purchase price back.", 2));
                     LiscenceDocument.Add(new PartDocument("PROGRAM LICENSE", 1));
