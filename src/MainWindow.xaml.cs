@@ -11,8 +11,7 @@ namespace prinoVio
         {
             InitializeComponent();
 
-            var viewModel = new ViewModel();
-            DataContext = viewModel;
+            DataContext = new ViewModel();
         }
 
         private void Move(object sender, MouseButtonEventArgs e)

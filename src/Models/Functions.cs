@@ -197,7 +197,7 @@ namespace prinoVio.Models
 
             if (vm.SelectedLanguage == Language.RU)
             {
-                vm.SuccessText = $"Успешно установлено!";
+                vm.SuccessText = "Успешно установлено!";
                 vm.Progress = 100;
             }
             else if (vm.SelectedLanguage == Language.EN)
